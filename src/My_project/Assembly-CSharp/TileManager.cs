@@ -81,12 +81,12 @@ public class TileManager : MonoBehaviour
         activeTiles.RemoveAt(0);
     }
     //Spawn throws randomly in certain time periods
-    IEnumerator spawnThrow(float j, float speed, int i = 0)
+    IEnumerator spawnThrow(float delay, float speed, int i = 0)
     {
         //Throw controller while waiting 
         throwControl = false;
         //Thhrow timer
-        yield return new WaitForSeconds(j);
+        yield return new WaitForSeconds(delay);
         //New throw
         GameObject nextThrow = Instantiate(throws[i]);
         //Random throw location
